@@ -79,7 +79,7 @@ public static class Program
 		{
 			if (word == "click") Live<Button>().ForEach(b => b.onClick.Invoke());
 			var step = new Vector3(word == "left" ? -1 : word == "right" ? 1 : 0, 0, 0);
-			foreach (var g in GameObject.scene.Where(g => g.tag == "Player" || g.tag == "MainCamera")) g.transform.position += step;
+			foreach (var g in GameObject.scene.Where(g => g.tag == "Player" || g.transform.parent?.tag == "Player")) g.transform.position += step;
 		}
 		var colliders = Live<Collider>();
 		foreach (var t in colliders.Where(c => c.isTrigger))
