@@ -38,7 +38,6 @@ namespace UnityEngine
 
 	public class GameObject : Object
 	{
-		// The loaded scene's objects; prefabs are not in it.
 		public static List<GameObject> scene = new();
 		public List<Component> components = new();
 		public Transform transform;
@@ -65,7 +64,6 @@ namespace UnityEngine
 
 	public class Transform : Component
 	{
-		// There is no rotation: every object faces +z.
 		public Vector3 position;
 		public Quaternion rotation;
 		public Transform parent;
@@ -107,7 +105,6 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		// The nearest sphere entered within maxDistance; one holding the origin is not hit.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance, int layerMask = -1)
 		{
 			hit = default;
