@@ -3,15 +3,19 @@ using UnityEngine;
 public class Crouch : MonoBehaviour {
 
 	private bool crouching;
+	private Vector3 standing;
 	// Use this for initialization
 	void Start () {
-	
+		standing = Camera.main.transform.position - transform.position;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		if(Input.GetButton("Crouch")){
 			crouch();
+		} else if(crouching){
+			Camera.main.transform.position = transform.position + standing;
+			crouching = false;
 		}
 	}
 

@@ -59,6 +59,7 @@ public class GameTests
 	public void CrouchLowersTheCamera()
 	{
 		Assert.Contains("camera (0.00, 0.50, 0.00)", Run("Crouch"));
+		Assert.Contains("camera (0.00, 1.80, 0.00)", Run(""));
 	}
 
 	[Fact]
